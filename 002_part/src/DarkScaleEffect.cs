@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class DarkScaleEffect : MonoBehaviour 
+{
+	void Start () 
+	{
+	}
+	
+	void Update () 
+	{
+	}
+}
