@@ -21,14 +21,14 @@ public class Edge
 		if(diffX >= 0f)//means cross is at LEFT or on top or at bottom
 		{
 			// Ties go to TOP or BOTTOM. Dot (0,0) with touch (-3,1) gives LEFT, and touch (2,2)
-			// gives BOTTOM.
+			// gives TOP.
 			if(diffX > Mathf.Abs(diffY))
 			{
 				return ALIGNMENT.LEFT;
 			}
 			else
 			{
-				return (diffY >= 0f ? ALIGNMENT.TOP : ALIGNMENT.BOTTOM);
+				return (diffY >= 0f ? ALIGNMENT.BOTTOM : ALIGNMENT.TOP);
 			}
 		}
 		else if(diffX < 0)//means cross is at RIGHT or on top or at bottom
@@ -39,7 +39,7 @@ public class Edge
 			}
 			else
 			{
-				return (diffY >= 0f ? ALIGNMENT.TOP : ALIGNMENT.BOTTOM);
+				return (diffY >= 0f ? ALIGNMENT.BOTTOM : ALIGNMENT.TOP);
 			}
 		}
 		// Reached only when a coordinate is NaN, because both comparisons then fail.

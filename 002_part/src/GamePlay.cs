@@ -290,8 +290,8 @@ public class GamePlay : MonoBehaviour
 			redEdgeArray.Add (smallEdge);
 		}
 
-		// Only LEFT and RIGHT are greater than BOTTOM, so only those edges are turned 90 degrees.
-		if (align > ALIGNMENT.BOTTOM) { // rotate the edge by 90 degree based on the Align LEFT/RIGHT.
+		// Only TOP and BOTTOM are greater than RIGHT, so only those edges are turned 90 degrees.
+		if (align > ALIGNMENT.RIGHT) { // rotate the edge by 90 degree based on the Align TOP/BOTTOM.
 			smallEdge.transform.Rotate(0, 0, 90);
 		}
 		int index = dotGameObjectArrayList.IndexOf(currentDot); // get the index of currentDot from dotGameObjectArrayList.
@@ -302,10 +302,10 @@ public class GamePlay : MonoBehaviour
 		Dot newDotObject = dotArrayList [index + currentDotObject.getCorrespondingDotIndex (align)]; // get the Corresponding Dot object of CurrentDot.
 		newDotObject.fillCorrespondingDotSide (align); // fill the blank side of CorrespondingDot
 		Dot dest = new Dot ();
-		// TOP and BOTTOM compare as the lowest enum values here, so this split and the rotation
-		// check both depend on the ALIGNMENT declaration order staying TOP, BOTTOM, then LEFT and
-		// RIGHT.
-		if (align <= ALIGNMENT.BOTTOM) { // if Align is Top / Bottom , then setBox in a Column else in a  Row
+		// LEFT and RIGHT compare as the lowest enum values here, so this split and the rotation
+		// check both depend on the ALIGNMENT declaration order staying LEFT, RIGHT, then TOP and
+		// BOTTOM.
+		if (align <= ALIGNMENT.RIGHT) { // if Align is Left / Right , then setBox in a Column else in a  Row
 			setBoxInColumn (align, currentDotObject, newDotObject, dest);
 		} else {
 			setBoxInRow (align, currentDotObject, newDotObject, dest);
