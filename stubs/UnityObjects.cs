@@ -99,6 +99,7 @@ namespace UnityEngine
 		internal void Remove()
 		{
 			destroyed = true;
+			foreach (Component c in components) c.destroyed = true;
 			Engine.objects.Remove(this);
 			foreach (Transform child in transform.children.ToArray()) child.gameObject.Remove();
 		}
