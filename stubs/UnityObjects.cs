@@ -39,13 +39,7 @@ namespace UnityEngine
 		public static void Destroy(Object o)
 		{
 			if (!Alive(o)) return;
-			GameObject go = o as GameObject;
-			if (go == null)
-			{
-				o.destroyed = true;
-				((Component)o).gameObject.components.Remove((Component)o);
-				return;
-			}
+			GameObject go = (GameObject)o;
 			if (go.activeInHierarchy) go.Switch(false);
 			go.transform.parent = null;
 			go.Remove();
