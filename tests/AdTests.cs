@@ -38,4 +38,24 @@ public class AdTests
 		Assert.DoesNotContain("shows", none);
 		Assert.Contains("GPA: no ad was shown this time", none);
 	}
+
+	[Fact]
+	public void AnInterstitialCachedBetweenFailuresStartsTheTwentyFailureCountAgain()
+	{
+		GameObject screen = Scenes.Build("adtest", "--no-fill", "leadbolt");
+		string before = Play.Output(() =>
+		{
+			Player.Run(screen, "press ButtonClick");
+			Player.Run(screen, "wait 0.2");
+		});
+		Assert.InRange(Play.Count(before, "LeadBolt: inapp onModuleFailed...:inapp:no ad to serve:False"), 5, 19);
+
+		AppTrackerAndroid.NoFill = false;
+		WPresage.Ads.NoFill = true;
+		Player.Run(screen, "wait 0.1");
+		Assert.Contains("Leadbolt shows its inapp ad", Play.Output(() => Player.Run(screen, "press ButtonClick")));
+		AppTrackerAndroid.NoFill = true;
+		string after = Play.Output(() => Player.Run(screen, "wait 1"));
+		Assert.Equal(20, Play.Count(after, "LeadBolt: inapp onModuleFailed...:inapp:no ad to serve:False"));
+	}
 }

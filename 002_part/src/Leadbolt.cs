@@ -19,8 +19,8 @@ public class Leadbolt : MonoBehaviour {
 	}
 	
 	public void cacheInterstitialAd() {
-		// Nothing here resets this count, so after 20 failed loads interstitials are no longer
-		// requested.
+		// A cached interstitial resets this count, so only 20 failed loads in a row stop the
+		// requests.
 		if(failedInterstitalAttempt < 20)			
 			
 	{
@@ -105,6 +105,7 @@ public class Leadbolt : MonoBehaviour {
 	private void onModuleCachedEvent(string placement) {
 		if(placement == "inapp") {
 			inappCached = true;
+			failedInterstitalAttempt = 0;
 			if(GPA.Instance.isLog) {
 			Debug.Log("LeadBolt: inapp Interstital cached...");
 			}
