@@ -6,8 +6,7 @@ public class BGManager : MonoBehaviour
 	{
 		if (GLOBAL.isIpad)
 		{
-			// Vector2 converts with z = 0, so the z scale becomes 0 as well.
-			transform.localScale = new Vector2(1f, 1f);
+			transform.localScale = new Vector3(1f, 1f, 1f);
 		}
 	}
 }
