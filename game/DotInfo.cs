@@ -12,11 +12,11 @@ public class DotInfo : MonoBehaviour
 	{
 		// Since the list is column by column, counter / rowSize is the column and counter %
 		// rowSize the row. Counter 9 with rowSize 7 gives column 1, row 2.
-		int r = GLOBAL.dotCounter/GLOBAL.rowSize;
-		int c = GLOBAL.dotCounter%GLOBAL.rowSize;
+		int col = GLOBAL.dotCounter/GLOBAL.rowSize;
+		int row = GLOBAL.dotCounter%GLOBAL.rowSize;
 
 		// Passed as (row, column) to match setDotInitialInfo.
-		dot.setDotInitialInfo(c,r);
+		dot.setDotInitialInfo(row,col);
 
 		GamePlay.instance.dotArrayList.Insert(GLOBAL.dotCounter, dot);
 		GamePlay.instance.dotGameObjectArrayList.Insert(GLOBAL.dotCounter, gameObject);
