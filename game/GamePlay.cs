@@ -357,23 +357,23 @@ public class GamePlay : MonoBehaviour
 		Vector3 edgePosition = dotPosition;
 		// Half of diff puts the edge midway to the neighbouring dot; the extra constants are
 		// sprite alignment offsets.
-		float temp = diff / 2;
+		float halfDiff = diff / 2;
 
 		switch (align) {
 		case ALIGNMENT.LEFT:
 			print ("onLeft");
-			edgePosition.x = dotPosition.x - temp - 0.6f;
+			edgePosition.x = dotPosition.x - halfDiff - 0.6f;
 			break;
 		case ALIGNMENT.RIGHT:
 			print ("onRight");
-			edgePosition.x = dotPosition.x + temp + 0.38f;
+			edgePosition.x = dotPosition.x + halfDiff + 0.38f;
 			break;
 		case ALIGNMENT.TOP:
 			print ("onTop");
-			edgePosition.y = dotPosition.y + temp - 0.35f;
+			edgePosition.y = dotPosition.y + halfDiff - 0.35f;
 			break;
 		case ALIGNMENT.BOTTOM:
-			edgePosition.y = dotPosition.y - temp + 0.24f;
+			edgePosition.y = dotPosition.y - halfDiff + 0.24f;
 			print ("onBottom");
 			break;
 		}
@@ -640,18 +640,18 @@ public class GamePlay : MonoBehaviour
 		}
 	}
 
-	IEnumerator playAniamtionOnBox (GameObject box, float diff)
+	IEnumerator playAniamtionOnBox (GameObject box, float scale)
 	{
 		yield return new WaitForSeconds (0.001f);
 		Vector3 scaleBox = box.transform.localScale; // change the scale of the box one by one .
-		scaleBox.x = diff;
-		scaleBox.y = diff;
+		scaleBox.x = scale;
+		scaleBox.y = scale;
 		box.transform.localScale = scaleBox;
-		diff = diff - 0.05f;
+		scale = scale - 0.05f;
 		// The check uses the scale just set, so the last scale applied is the first value at or
 		// below 1, not exactly 1.
 		if (scaleBox.x > 1) { // scale the box till it's x and y reach one byy calling the coroutine.
-			StartCoroutine (playAniamtionOnBox (box, diff));
+			StartCoroutine (playAniamtionOnBox (box, scale));
 		}
 	}
 
