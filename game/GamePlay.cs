@@ -393,9 +393,9 @@ public class GamePlay : MonoBehaviour
 				isSetBox = true;
 				print("Align Column:"+align);
 				if(align == ALIGNMENT.LEFT){
-					setBoxAtPosition (new Vector3 (currentDot.transform.position.x - diff / 2 - 0.4f, currentDot.transform.position.y + diff / 1.9f - 0.2f, -1f));
+					setBoxAtPosition (new Vector3 (currentDot.transform.position.x - diff / 2 - 0.4f, currentDot.transform.position.y + diff / 1.9f - 0.2f, depth));
 				} else if(align == ALIGNMENT.RIGHT){
-					setBoxAtPosition (new Vector3 (currentDot.transform.position.x + diff / 2 + 0.6f, currentDot.transform.position.y + diff / 1.9f - 0.2f, -1f));
+					setBoxAtPosition (new Vector3 (currentDot.transform.position.x + diff / 2 + 0.6f, currentDot.transform.position.y + diff / 1.9f - 0.2f, depth));
 				}
 			}
 		}
@@ -406,9 +406,9 @@ public class GamePlay : MonoBehaviour
 				isSetBox = true;
 				print("Align Column 2:"+align);
 				if(align == ALIGNMENT.LEFT){
-					setBoxAtPosition (new Vector3 (currentDot.transform.position.x - diff / 2 - 0.4f, (currentDot.transform.position.y - diff / 2.1f) + 0.4f, -1f));
+					setBoxAtPosition (new Vector3 (currentDot.transform.position.x - diff / 2 - 0.4f, (currentDot.transform.position.y - diff / 2.1f) + 0.4f, depth));
 				} else if(align == ALIGNMENT.RIGHT){
-					setBoxAtPosition (new Vector3 (currentDot.transform.position.x + diff / 2 + 0.6f, (currentDot.transform.position.y - diff / 2.1f) + 0.4f, -1f));
+					setBoxAtPosition (new Vector3 (currentDot.transform.position.x + diff / 2 + 0.6f, (currentDot.transform.position.y - diff / 2.1f) + 0.4f, depth));
 				}
 			}
 		}
@@ -430,9 +430,9 @@ public class GamePlay : MonoBehaviour
 				isSetBox = true;
 				print("Align row :"+align);
 				if(align == ALIGNMENT.TOP){
-					setBoxAtPosition (new Vector3 (currentDot.transform.position.x - diff / 2 - 0.4f, currentDot.transform.position.y + diff / 1.9f - 0.3f, -1f));
+					setBoxAtPosition (new Vector3 (currentDot.transform.position.x - diff / 2 - 0.4f, currentDot.transform.position.y + diff / 1.9f - 0.3f, depth));
 				} else if(align == ALIGNMENT.BOTTOM){
-					setBoxAtPosition (new Vector3 (currentDot.transform.position.x - diff / 2 - 0.4f, (currentDot.transform.position.y - diff / 2.1f) + 0.3f, -1f));
+					setBoxAtPosition (new Vector3 (currentDot.transform.position.x - diff / 2 - 0.4f, (currentDot.transform.position.y - diff / 2.1f) + 0.3f, depth));
 				}
 			}
 		}
@@ -442,9 +442,9 @@ public class GamePlay : MonoBehaviour
 				isSetBox = true;
 				print("Align row 2:"+align);
 				if(align == ALIGNMENT.TOP){
-					setBoxAtPosition (new Vector3 (currentDot.transform.position.x + diff / 2 + 0.5f, currentDot.transform.position.y + diff / 1.9f - 0.3f, -1f));
+					setBoxAtPosition (new Vector3 (currentDot.transform.position.x + diff / 2 + 0.5f, currentDot.transform.position.y + diff / 1.9f - 0.3f, depth));
 				} else if(align == ALIGNMENT.BOTTOM){
-					setBoxAtPosition (new Vector3 (currentDot.transform.position.x + diff / 2 + 0.6f, (currentDot.transform.position.y - diff / 2.1f) + 0.4f, -1f));
+					setBoxAtPosition (new Vector3 (currentDot.transform.position.x + diff / 2 + 0.6f, (currentDot.transform.position.y - diff / 2.1f) + 0.4f, depth));
 				}
 			}
 		}
